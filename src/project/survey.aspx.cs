@@ -107,8 +107,8 @@ public partial class Project_Survey : WACommon.Web.BasePage
         try
         {
             feedbackDal.Add(feedbackModel);
-            lblMessage.Text = "回馈成功！";
             InitPage();
+            lblMessage.Text = "回馈成功！";
         }
         catch (Exception ex)
         {
