@@ -1,0 +1,3 @@
+CREATE TABLE ProjectSurveyReport (ReportID INTEGER PRIMARY KEY, ProjectID INT NOT NULL, ReportContent TEXT NOT NULL);
+CREATE TABLE ProjectBack (ProjectID INT NOT NULL, UserID INT NOT NULL);
+CREATE TABLE ProjectSurveyFeedback (ReportID INT NOT NULL, UserID INT NOT NULL, FeedbackContent TEXT NOT NULL, FeedbackDate DATETIME NOT NULL);
