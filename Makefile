@@ -8,7 +8,7 @@ src/App_Data/survey.db:
 	sqlite3 $@ < src/App_Data/schema.sql
 
 start: src/bin/survey.dll src/App_Data/survey.db
-	fastcgi-mono-server4 /applications=/:$(CURDIR)/src /socket=tcp:127.0.0.1:9000 & nginx -p $(CURDIR) -c nginx.conf
+	nginx -p $(CURDIR) -c nginx.conf & fastcgi-mono-server4 /applications=/:$(CURDIR)/src /socket=tcp:127.0.0.1:9000
 
 test: src/bin/survey.dll
 	tests/run
