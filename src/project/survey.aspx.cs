@@ -113,6 +113,7 @@ public partial class Project_Survey : WACommon.Web.BasePage
         catch (Exception ex)
         {
             Logger.WriteErrorLog(ex);
+            lblMessage.Text = "回馈失败！";
         }
     }
 }
