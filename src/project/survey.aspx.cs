@@ -96,8 +96,6 @@ public partial class Project_Survey : WACommon.Web.BasePage
             return;
         }
 
-        string content = txtContent.Text;
-
         QuasaLia.WAModel.Projects.ProjectSurveyFeedback feedbackModel = new QuasaLia.WAModel.Projects.ProjectSurveyFeedback();
         feedbackModel.FeedbackContent = txtContent.Text;
         feedbackModel.ReportID = reportId;
