@@ -14,7 +14,7 @@ using QuasaLia.WACommon.Log;
 public partial class Project_Survey : WACommon.Web.BasePage
 {
     private QuasaLia.WADAL.Projects.ProjectSurvey psDal = new QuasaLia.WADAL.Projects.ProjectSurvey();
-    private QuasaLia.WADAL.Projects.ProjectSurveyReport sdrDal = new QuasaLia.WADAL.Projects.ProjectSurveyReport();
+    private QuasaLia.WADAL.Projects.ProjectSurveyReport reportDal = new QuasaLia.WADAL.Projects.ProjectSurveyReport();
     private QuasaLia.WADAL.Projects.Project prjDal = new QuasaLia.WADAL.Projects.Project();
     private QuasaLia.WADAL.Projects.ProjectBack prjBackDal = new QuasaLia.WADAL.Projects.ProjectBack();
     private QuasaLia.WADAL.Projects.ProjectSurveyFeedback feedbackDal = new QuasaLia.WADAL.Projects.ProjectSurveyFeedback();
@@ -42,7 +42,7 @@ public partial class Project_Survey : WACommon.Web.BasePage
             return;
         }
         
-        QuasaLia.WAModel.Projects.ProjectSurveyReport model = sdrDal.GetModel(reportId);
+        QuasaLia.WAModel.Projects.ProjectSurveyReport model = reportDal.GetModel(reportId);
         if (model == null)
         {
             lblMessage.Text = "没有找到对应的调查信息！";
@@ -75,7 +75,7 @@ public partial class Project_Survey : WACommon.Web.BasePage
             btnSubmit.Enabled = false;
             return;
         }
-        QuasaLia.WAModel.Projects.ProjectSurveyReport model = sdrDal.GetModel(reportId);
+        QuasaLia.WAModel.Projects.ProjectSurveyReport model = reportDal.GetModel(reportId);
         if (model == null)
         {
             lblMessage.Text = "没有找到对应的调查信息！";
